@@ -1,0 +1,55 @@
+namespace IntelligentPlanning.DataEngine
+{
+    class NumberGreaterEqualFunction : NumberFunction
+    {
+        public override string Name
+        {
+            get { return "大等于"; }
+        }
+
+        private NumberFunction[] _functions = null;
+
+        public NumberGreaterEqualFunction()
+        {
+
+        }
+        protected NumberGreaterEqualFunction(NumberFunction[] args)
+        {
+            _functions = args;
+        }
+
+        protected override NumberFunction NewInstance(NumberFunction[] args)
+        {
+            if (args.Length < 2)
+            {
+                throw new DataEngineException(this.Name + " 参数错误");
+            }
+            return new NumberGreaterEqualFunction(args);
+        }
+        /// <summary>
+        /// Gives 1 only if the first argument is greater than or equal to every other one. Any NaN
+        /// makes the comparison fail, so the result is 0.
+        /// </summary>
+        protected override float ComputeData()
+        {
+
+            float value = _functions[0].GetData();
+            for (int i = 1; i < _functions.Length; i++)
+            {
+                if (value < _functions[i].GetData())
+                {
+                    return 0;
+                }
+            }
+            return 1;
+
+        }
+        protected override void InnerResteData()
+        {
+            foreach (var f in _functions)
+            {
+                f.ResetData();
+            }
+        }
+    }
+}

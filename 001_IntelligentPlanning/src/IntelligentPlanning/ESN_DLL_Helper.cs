@@ -1,0 +1,9 @@
+namespace IntelligentPlanning
+{
+    /// <summary>
+    /// Declares no members, so it carries no state or behaviour.
+    /// </summary>
+    internal class ESN_DLL_Helper
+    {
+    }
+}
