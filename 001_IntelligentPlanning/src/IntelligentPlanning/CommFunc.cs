@@ -1464,7 +1464,7 @@ namespace IntelligentPlanning
             bool Result = false;
             try
             {
-                System.Windows.Forms.SaveFileDialog sf = new SaveFileDialog();
+                System.Windows.Forms.SaveFileDialog sf = new System.Windows.Forms.SaveFileDialog();
                 sf.Filter = pFilter;
                 sf.FileName = pFileName;
                 if (sf.ShowDialog() == System.Windows.Forms.DialogResult.OK)

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Web;
 using System.Windows.Forms;
-using CSkin;
-using MdiTabControl;
 namespace IntelligentPlanning
 {
     /// <summary>

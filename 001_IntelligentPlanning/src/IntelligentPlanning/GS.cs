@@ -173,7 +173,7 @@ namespace IntelligentPlanning
             sb.Append("【");
             sb.Append(CurrentPlan.Name);
             sb.Append("】");
-            sb.Append(CurrentPlan.DSType == IntelligentPlanning.CP.app.DSType.Custom ? "定" : "杀");
+            sb.Append(CurrentPlan.DSType == IntelligentPlanning.CP.app.DMSMType.DM ? "定" : "杀");
             sb.Append(CurrentPlan.CurParameterCopy.DMSMCount);
             sb.Append("码 ");
             sb.Append(CurrentPlan.CurParameterCopy.PlanCycle);
@@ -192,7 +192,7 @@ namespace IntelligentPlanning
             sb.Append("[");
             sb.Append(CurrentPlan.Name);
             sb.Append("]  ");
-            sb.Append(CurrentPlan.DSType == IntelligentPlanning.CP.app.DSType.Custom ? "定" : "杀");
+            sb.Append(CurrentPlan.DSType == IntelligentPlanning.CP.app.DMSMType.DM ? "定" : "杀");
             sb.Append(CurrentPlan.CurParameterCopy.DMSMCount);
             sb.Append("码 ： ");
             sb.Append("第" + qishu + "期  ");
@@ -426,7 +426,7 @@ namespace IntelligentPlanning
             infoText.Append("】 预测 【");
             infoText.Append(CurrentPlan.Name);
             infoText.Append("】 ");
-            infoText.Append(CurrentPlan.DSType == IntelligentPlanning.CP.app.DSType.Custom ? "定" : "杀");
+            infoText.Append(CurrentPlan.DSType == IntelligentPlanning.CP.app.DMSMType.DM ? "定" : "杀");
             infoText.Append(CurrentPlan.CurParameterCopy.DMSMCount);
             infoText.Append("码 ");
             infoText.Append(CurrentPlan.CurParameterCopy.PlanCycle);
@@ -1203,7 +1203,7 @@ namespace IntelligentPlanning
         public void RequestPlan()
         {
             bool createDefaultParam = false;
-            label2.Text = CurrentPlan.DSType == IntelligentPlanning.CP.app.DSType.Custom ? "定码个数" : "杀码个数";
+            label2.Text = CurrentPlan.DSType == IntelligentPlanning.CP.app.DMSMType.DM ? "定码个数" : "杀码个数";
             checkBox1.Checked = AllowQunFa;
             if (CurrentPlan.CurParameterCopy == null)
             {
@@ -1310,7 +1310,7 @@ namespace IntelligentPlanning
 
                 LoadPlanConfig();
 
-                label2.Text = CurrentPlan.DSType == IntelligentPlanning.CP.app.DSType.Custom ? "定码个数" : "杀码个数";
+                label2.Text = CurrentPlan.DSType == IntelligentPlanning.CP.app.DMSMType.DM ? "定码个数" : "杀码个数";
                 checkBox1.Checked = AllowQunFa;
 
                 if (CurrentPlan.CurParameterCopy == null)

@@ -9,6 +9,7 @@ using System.Windows.Data;
 using System.Windows.Forms;
 using IntelligentPlanning.CP.app;
 using IntelligentPlanning.CP.core;
+using CSApp = IntelligentPlanning.CP.app.CoreApp<IntelligentPlanning.CP.core.LotteryApp, IntelligentPlanning.CP.core.LotteryClient, IntelligentPlanning.CP.core.CoreAppExtendProperties>;
 
 namespace IntelligentPlanning
 {

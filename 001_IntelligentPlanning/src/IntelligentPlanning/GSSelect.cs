@@ -10,7 +10,6 @@ namespace IntelligentPlanning
 	using System.ComponentModel;
 	using System.ComponentModel.Design;
 	using System.Drawing;
-	using CSkin;
 
 	using IntelligentPlanning.CP.app;
 	using IntelligentPlanning.CP.core;
@@ -587,11 +586,11 @@ namespace IntelligentPlanning
 			for (int i = 0; i < headers.Length; i++)
 			{
 				string v = headers[i];
-				foreach (System.Windows.Controls.DataGridColumn item in DataGrid_Main.Columns)
+				foreach (DataGridViewColumn item in DataGrid_Main.Columns)
 				{
-					if (item.Header.ToString() == v)
+					if (item.HeaderText == v)
 					{
-						var column = item as System.Windows.Controls.DataGridColumn;
+						var column = item as DataGridViewColumn;
 						if (column != null)
 						{
 							column.DisplayIndex = currentIndex;

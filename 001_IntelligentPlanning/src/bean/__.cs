@@ -1,4 +1,3 @@
-using MdiTabControl;
 using System.Drawing.Drawing2D;
 using System.Web.Script.Serialization;
 using System.Windows.Forms;

@@ -113,7 +113,7 @@ namespace IntelligentPlanning.CustomControls
         {
             LoadTimesList();
             CodeTypeDic = new Dictionary<string, ConfigurationStatus.CodeType>();
-            CodeTypeDic["倍投计算"] = new ConfigurationStatus.CodeType();
+            CodeTypeDic["倍投计算"] = new ConfigurationStatus.CodeType(new Dictionary<string, ConfigurationStatus.TypeIndex>());
         }
 
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
-using IntelligentPlanning.Configuration;
 using System.Text.RegularExpressions;
 
 namespace IntelligentPlanning.WorkThread

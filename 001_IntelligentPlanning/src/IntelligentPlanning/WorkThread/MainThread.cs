@@ -3,7 +3,6 @@ namespace IntelligentPlanning.WorkThread {
     using System.Collections.Generic;
     using System.Threading;
     using System.Windows.Forms;
-    using IntelligentPlanning.Net.Websites;
 
     /// <summary>
     /// 主线程处理类。获取网站数据

@@ -446,7 +446,7 @@ namespace IntelligentPlanning.CP.app
 
                 _function = NumberFunction.CreateFunction(
                     CoreApp.Current.CurrentClient.NormManager.GetActualExpression(Norm),
-                    _dataVaribles);
+                    _dataVaribles, CoreApp.Current.CurrentClient.NormManager.GetAllNormMetaData());
             }
 
             for (int i = 0; i < _dataVaribles.Length; i++)

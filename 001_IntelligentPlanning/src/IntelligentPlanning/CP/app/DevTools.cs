@@ -3,7 +3,6 @@ using System.IO;
 using System.Management;
 using IntelligentPlanning.DataEngine;
 using System.Windows;
-using System.Windows.Controls;
 namespace IntelligentPlanning.CP.app
 {
     public static class DevTools

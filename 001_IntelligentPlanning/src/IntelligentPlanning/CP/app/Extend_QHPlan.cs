@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using IntelligentPlanning.DataEngine;
-using IntelligentPlanning.Core;
 
 namespace IntelligentPlanning.CP.app
 {

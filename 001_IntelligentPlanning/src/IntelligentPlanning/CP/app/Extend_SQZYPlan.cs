@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-using IntelligentPlanning.Core.Properties;
 using IntelligentPlanning.DataEngine;
-using IntelligentPlanning.Core;
 
 namespace IntelligentPlanning.CP.app
 {

@@ -6,7 +6,7 @@ using System.Xml.Linq;
 
 namespace IntelligentPlanning.CP.app
 {
-    public class FileSystem
+    public static class FileSystem
     {
         public static String TempSuffi { get; set; }
         static FileSystem()
@@ -63,7 +63,7 @@ namespace IntelligentPlanning.CP.app
                 return null;
             }
         }
-        public static XElement ReadXElementWithSafe(String path, Encoding encode = null)
+        public static XElement ReadXElementWithSafe(this String path, Encoding encode = null)
         {
             if (!File.Exists(path))
             {

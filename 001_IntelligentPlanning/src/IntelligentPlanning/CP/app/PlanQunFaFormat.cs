@@ -1,5 +1,4 @@
 using System;
-using verify;
 using System.Collections.Generic;
 
 namespace IntelligentPlanning.CP.app

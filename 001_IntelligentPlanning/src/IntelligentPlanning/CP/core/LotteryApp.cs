@@ -2,7 +2,6 @@ using System;
 using IntelligentPlanning.CP.app;
 using System.Windows;
 using System.Xml.Linq;
-using System.Windows.Controls;
 
 
 namespace IntelligentPlanning.CP.core
