@@ -44,9 +44,9 @@ namespace bean
             {
                 // Date is the first eight characters: "20" plus the six taken from the input.
                 Date = this.expect.Substring(0, 8);
-                // Only three sequence digits are read, so in the 13-character form the fourth
-                // digit is dropped from Num.
-                Num = int.Parse(this.expect.Substring(9, 3));
+                // The sequence is everything after the hyphen: three digits, or four in the
+                // 13-character form.
+                Num = int.Parse(this.expect.Substring(9));
             }
             else
             {

@@ -141,7 +141,7 @@ namespace IntelligentPlanning.CP.app
             foreach (var lact in DataSource)
             {
                 // Rows are written as row elements with expect, opencode and opentime attributes,
-                // while LoadXmlDataStream reads Item elements with ID, CPData and Date.
+                // as LoadXmlDataStream reads them.
                 XElement xeRow = new XElement("row",
                     new XAttribute("expect", lact.Term.ToString()),
                     new XAttribute("opencode", lact.Data.ToSplitNumberString(numberLen, ",")),
@@ -626,20 +626,20 @@ namespace IntelligentPlanning.CP.app
             LotteryData prevData = null;
             var itemList = new List<XElement>();
 
-            foreach (var xeItem in dataxml.Elements("Item"))
+            foreach (var xeItem in dataxml.Elements("row"))
                 itemList.Add(xeItem);
             // IDs are sorted as strings, which matches numeric order only when all IDs have the
             // same length.
-            foreach (var xeItem in itemList.OrderBy(x => x.Attribute("ID").Value))
+            foreach (var xeItem in itemList.OrderBy(x => x.Attribute("expect").Value))
             {
-                // Accepts both '|' and ',' as number separators in CPData.
-                string cpData = xeItem.Attribute("CPData").Value.Replace('|', ',');
+                // Accepts both '|' and ',' as number separators in opencode.
+                string cpData = xeItem.Attribute("opencode").Value.Replace('|', ',');
 
                 string[] dataSplitStrings = cpData.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
 
                 LotteryData data = new LotteryData(dataSplitStrings.Length, prevData);
-                data.Term = Convert.ToInt32(xeItem.Attribute("ID").Value);
-                data.TermDate = Convert.ToDateTime(xeItem.Attribute("Date").Value);
+                data.Term = Convert.ToInt64(xeItem.Attribute("expect").Value);
+                data.TermDate = Convert.ToDateTime(xeItem.Attribute("opentime").Value);
 
                 for (int i = 0; i < data.Data.Length; i++)
                     data.Data[i].Value = Convert.ToSingle(dataSplitStrings[i]);

@@ -50,11 +50,11 @@ namespace IntelligentPlanning.CP.core
             if (System.Windows.Application.Current==null)
             {
                 new System.Windows.Application();
-                System.Windows.Application.Current.Dispatcher.BeginInvoke(action);
+                System.Windows.Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, action);
             }
             else
             {
-                System.Windows.Application.Current.Dispatcher.BeginInvoke(action);
+                System.Windows.Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, action);
             }
         }
         public override void ShowMessage(string message )
