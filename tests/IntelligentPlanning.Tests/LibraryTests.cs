@@ -67,6 +67,9 @@ namespace IntelligentPlanning.Tests
             Assert.DoesNotContain("0011", 一错);  // 定位 misses and 两个对子: above the upper bound
             // 9992 miss 定位, of which 270 - 2 are AABB; plus 1133 and 2233.
             Assert.Equal(9992 - 268 + 2, 一错.Count);
+
+            // 9 and 0 count as a run: 8901 is a 4连 as in the 五星 table.
+            Assert.True(四星缩水.Utils.缩水号码属性(new 四星缩水.bean.综合("0,8,9,0,1")).Num4连);
         }
 
         [Fact]

@@ -321,7 +321,7 @@ namespace AutoUpdater
         {
             try
             {
-                System.Diagnostics.Process.Start(System.Windows.Forms.Application.StartupPath + "\\" + fileName
+                System.Diagnostics.Process.Start(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, fileName)
                     , String.Format("-host {0}", global::Update.DownloadHostConfig.useHost));
             }
             catch (System.ComponentModel.Win32Exception ex)
