@@ -970,7 +970,7 @@ namespace IntelligentPlanning
             ETHBHFFC,
             ETHBH3FC,
             ETHBH5FC,
-            TONBHFFC = 79,
+            TONBHFFC,
             TONBH3FC,
             TONBH5FC,
             BSCBHFFC,

@@ -1282,9 +1282,9 @@ namespace IntelligentPlanning
 
             bool createDefaultParam = false;
 
-            // The config directory is relative to the working directory, with one folder per
-            // lottery cName.
-            string dir = "PlanParameters\\" + IntelligentPlanning.CP.app.Public.cName + "\\";
+            // The config directory is under the working directory, with one folder per lottery
+            // cName. It is made absolute so Mono's path mapping also applies to it.
+            string dir = Directory.GetCurrentDirectory() + "\\PlanParameters\\" + IntelligentPlanning.CP.app.Public.cName + "\\";
             if (!Directory.Exists(dir))
             {
                 Directory.CreateDirectory(dir);

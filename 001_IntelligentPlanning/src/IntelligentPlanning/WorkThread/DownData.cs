@@ -325,19 +325,19 @@ namespace IntelligentPlanning.WorkThread
                 if (GetWebSSCByCaiLeLe(url))
                     return true;
             }
-            else if (type == ConfigurationStatus.LotteryType.ETHBHFFC)
+            else if (type == ConfigurationStatus.LotteryType.TONBHFFC)
             {
                 String url = AppInfo.DataUrl + "/tonbhffc.xml";
                 if (GetWebSSCByCaiLeLe(url))
                     return true;
             }
-            else if (type == ConfigurationStatus.LotteryType.ETHBH3FC)
+            else if (type == ConfigurationStatus.LotteryType.TONBH3FC)
             {
                 String url = AppInfo.DataUrl + "/tonbh3fc.xml";
                 if (GetWebSSCByCaiLeLe(url))
                     return true;
             }
-            else if (type == ConfigurationStatus.LotteryType.ETHBH5FC)
+            else if (type == ConfigurationStatus.LotteryType.TONBH5FC)
             {
                 String url = AppInfo.DataUrl + "/tonbh5fc.xml";
                 if (GetWebSSCByCaiLeLe(url))

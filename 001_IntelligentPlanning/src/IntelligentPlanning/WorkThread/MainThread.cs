@@ -136,9 +136,9 @@ namespace IntelligentPlanning.WorkThread {
             downCodeByTRXBHFFC = new DownData(this, ConfigurationStatus.LotteryType.TRXBHFFC);//初始化download对象
             downCodeByTRXBH3FC = new DownData(this, ConfigurationStatus.LotteryType.TRXBH3FC);//初始化download对象
             downCodeByTRXBH5FC = new DownData(this, ConfigurationStatus.LotteryType.TRXBH5FC);//初始化download对象
-            downCodeByTONBHFFC = new DownData(this, ConfigurationStatus.LotteryType.ETHBHFFC);//初始化download对象
-            downCodeByTONBH3FC = new DownData(this, ConfigurationStatus.LotteryType.ETHBH3FC);//初始化download对象
-            downCodeByTONBH5FC = new DownData(this, ConfigurationStatus.LotteryType.ETHBH5FC);//初始化download对象
+            downCodeByTONBHFFC = new DownData(this, ConfigurationStatus.LotteryType.TONBHFFC);//初始化download对象
+            downCodeByTONBH3FC = new DownData(this, ConfigurationStatus.LotteryType.TONBH3FC);//初始化download对象
+            downCodeByTONBH5FC = new DownData(this, ConfigurationStatus.LotteryType.TONBH5FC);//初始化download对象
             downCodeByETHBHFFC = new DownData(this, ConfigurationStatus.LotteryType.ETHBHFFC);//初始化download对象
             downCodeByETHBH3FC = new DownData(this, ConfigurationStatus.LotteryType.ETHBH3FC);//初始化download对象
             downCodeByETHBH5FC = new DownData(this, ConfigurationStatus.LotteryType.ETHBH5FC);//初始化download对象
@@ -209,7 +209,7 @@ namespace IntelligentPlanning.WorkThread {
                     {
                         blnLoadSet = downCodeByHNFFC.Refresh();
                     }
-                    else if (AppInfo.Current.Lottery.ID == "vrscPK10")
+                    else if (AppInfo.Current.Lottery.ID == "VRSC")
                     {
                         blnLoadSet = downCodeByVRSC.Refresh();
                     }

@@ -202,7 +202,7 @@ namespace IntelligentPlanning.CP.core
                 {
                     // Subscribers are UI code, so the event is raised synchronously on the
                     // application dispatcher.
-                    System.Windows.Application.Current.Dispatcher.Invoke(new Action(() =>
+                    System.Windows.Application.Current.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Normal, new Action(() =>
                     {
                         if (NewAlarm != null)
                         {
