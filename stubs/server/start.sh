@@ -2,7 +2,8 @@
 # Starts the stand-in for the plan vendor's servers (stubs/server/server.py), which answers every
 # *.example host that the two programs call. It must run as root, and running it again is harmless:
 #  1. maps each host in data/hosts.txt to 127.0.0.1 in /etc/hosts (one line marked "# ip-standin");
-#  2. makes a self-signed certificate with all those hosts as SANs (kept in the state folder), installs
+#  2. makes a self-signed certificate with all those hosts as SANs and a subject of its own (so Mono never
+#     confuses it with an earlier one; kept in the state folder), installs
 #     it in /usr/local/share/ca-certificates/ and runs update-ca-certificates, whose ca-certificates-mono
 #     hook copies it into Mono's store, so Mono's WebClient/HttpWebRequest/SOAP trust it;
 #  3. starts server.py in the background on 127.0.0.1 ports 80 (http) and 443 (https) unless it is
@@ -24,7 +25,7 @@ printf '%s\n127.0.0.1 %s # ip-standin\n' "$NEWHOSTS" "$HOSTS" > /etc/hosts
 CRT="$STATE/standin.crt"; KEY="$STATE/standin.key"
 if [ ! -s "$CRT" ] || [ "$(cat "$STATE/cert.hosts" 2>/dev/null)" != "$HOSTS" ]; then
   SAN=$(printf 'DNS:%s,' $HOSTS); SAN=${SAN%,}
-  openssl req -x509 -newkey rsa:2048 -nodes -sha256 -days 3650 -subj "/CN=IntelligentPlanning stand-in" \
+  openssl req -x509 -newkey rsa:2048 -nodes -sha256 -days 3650 -subj "/CN=IntelligentPlanning stand-in $(date +%s)" \
     -addext "subjectAltName=$SAN" -addext "basicConstraints=critical,CA:TRUE" \
     -keyout "$KEY" -out "$CRT" 2>/dev/null
   echo "$HOSTS" > "$STATE/cert.hosts"
