@@ -37,7 +37,7 @@ namespace IntelligentPlanning.Tests
         /// 的线程的消息循环（替身的 WinForms 计时器）执行；每个 AppDomain 只有一个 Application，别的测试可能已在
         /// 别的线程上建过，换成本线程的。Mono 的计时器只在已有消息队列的线程上运行，所以先让本线程建好队列。
         /// </summary>
-        static void RunOnUiThread(Action body)
+        internal static void RunOnUiThread(Action body)
         {
             Exception error = null;
             Thread ui = new Thread(() =>
