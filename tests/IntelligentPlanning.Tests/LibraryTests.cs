@@ -184,6 +184,18 @@ namespace IntelligentPlanning.Tests
             Assert.Equal(Enumerable.Range(0, 1000).Select(i => i.ToString("000")), 三);
             var 四 = Mel("转换四星", new Item { Name = "万千百十" }, "万千百十");
             Assert.Equal(Enumerable.Range(0, 10000).Select(i => i.ToString("0000")), 四);
+
+            // A tag position not in Name stays 0 (these calls never returned before).
+            List<string>[] 左出 = null;
+            var t = new System.Threading.Thread(() => 左出 = new[]
+            {
+                Mel("转换二星", new Item { Name = "万" }, "万千"),
+                Mel("转换三星", new Item { Name = "万十" }, "万千十"),
+            }) { IsBackground = true };
+            t.Start();
+            Assert.True(t.Join(TimeSpan.FromSeconds(10)), "转换 never returned");
+            Assert.Equal(Enumerable.Range(0, 10).Select(i => i + "0"), 左出[0]);
+            Assert.Equal(Enumerable.Range(0, 100).Select(i => i / 10 + "0" + i % 10), 左出[1]);
         }
 
         [Fact]

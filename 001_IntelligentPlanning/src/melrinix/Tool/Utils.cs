@@ -221,11 +221,10 @@ namespace melrinix.Tool
             {
                 for (int b = 0; b <= 9; b++)
                 {
-                    if (!obj.Name.Contains(tagName.Substring(0, 1))) a = 0;
-                    if (!obj.Name.Contains(tagName.Substring(1, 1))) b = 0;
+                    if (!obj.Name.Contains(tagName.Substring(0, 1)) && a > 0) continue;
+                    if (!obj.Name.Contains(tagName.Substring(1, 1)) && b > 0) continue;
                     str = string.Format("{0}{1}", a, b);
-                    // Contains keeps each string once, because fixed positions repeat the same
-                    // value.
+                    // A position not in Name stays 0: its other values are skipped above.
                     if (!二星.Contains(str))
                         二星.Add(str);
                 }
@@ -248,9 +247,9 @@ namespace melrinix.Tool
                 {
                     for (int c = 0; c <= 9; c++)
                     {
-                        if (!obj.Name.Contains(tagName.Substring(0, 1))) a = 0;
-                        if (!obj.Name.Contains(tagName.Substring(1, 1))) b = 0;
-                        if (!obj.Name.Contains(tagName.Substring(2, 1))) c = 0;
+                        if (!obj.Name.Contains(tagName.Substring(0, 1)) && a > 0) continue;
+                        if (!obj.Name.Contains(tagName.Substring(1, 1)) && b > 0) continue;
+                        if (!obj.Name.Contains(tagName.Substring(2, 1)) && c > 0) continue;
                         str = string.Format("{0}{1}{2}", a, b, c);
                         if (!三星.Contains(str))
                             三星.Add(str);
@@ -277,10 +276,10 @@ namespace melrinix.Tool
                     {
                         for (int d = 0; d <= 9; d++)
                         {
-                            if (!obj.Name.Contains(tagName.Substring(0, 1))) a = 0;
-                            if (!obj.Name.Contains(tagName.Substring(1, 1))) b = 0;
-                            if (!obj.Name.Contains(tagName.Substring(2, 1))) c = 0;
-                            if (!obj.Name.Contains(tagName.Substring(3, 1))) d = 0;
+                            if (!obj.Name.Contains(tagName.Substring(0, 1)) && a > 0) continue;
+                            if (!obj.Name.Contains(tagName.Substring(1, 1)) && b > 0) continue;
+                            if (!obj.Name.Contains(tagName.Substring(2, 1)) && c > 0) continue;
+                            if (!obj.Name.Contains(tagName.Substring(3, 1)) && d > 0) continue;
                             str = string.Format("{0}{1}{2}{3}", a, b, c, d);
                             if (!四星.Contains(str))
                                 四星.Add(str);
@@ -310,11 +309,11 @@ namespace melrinix.Tool
                         {
                             for (int e = 0; e <= 9; e++)
                             {
-                                if (!obj.Name.Contains(tagName.Substring(0, 1))) a = 0;
-                                if (!obj.Name.Contains(tagName.Substring(1, 1))) b = 0;
-                                if (!obj.Name.Contains(tagName.Substring(2, 1))) c = 0;
-                                if (!obj.Name.Contains(tagName.Substring(3, 1))) d = 0;
-                                if (!obj.Name.Contains(tagName.Substring(4, 1))) e = 0;
+                                if (!obj.Name.Contains(tagName.Substring(0, 1)) && a > 0) continue;
+                                if (!obj.Name.Contains(tagName.Substring(1, 1)) && b > 0) continue;
+                                if (!obj.Name.Contains(tagName.Substring(2, 1)) && c > 0) continue;
+                                if (!obj.Name.Contains(tagName.Substring(3, 1)) && d > 0) continue;
+                                if (!obj.Name.Contains(tagName.Substring(4, 1)) && e > 0) continue;
                                 str = string.Format("{0}{1}{2}{3}{4}", a, b, c, d, e);
                                 // This overload writes into obj.CodeList, so the returned 五星 list
                                 // stays empty.
