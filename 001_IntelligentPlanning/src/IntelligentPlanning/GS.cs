@@ -2108,6 +2108,8 @@ namespace IntelligentPlanning
                 UpdatePlanParameter(param, i == CurrentPlan.Parameters.Count - 1);
             }
             comboBox1.DataSource = null;
+            // The binding does not follow the ObservableCollection, so it re-reads the list after deletions.
+            ((CurrencyManager)comboBox1.BindingContext[_parameters]).Refresh();
             comboBox1.DataSource = _parameters;
             comboBox1.SelectedIndex = 0;
         }
