@@ -187,7 +187,7 @@ def countdown(lot):
 def plan_parameters(cname, plan):
     with open(os.path.join(DATA, "planparameters.xml"), encoding="utf-8") as f:
         text = f.read()
-    digest = hashlib.sha256((cname + "/" + plan).encode("utf-8")).digest()[:10]
+    digest = hashlib.sha512((cname + "/" + plan).encode("utf-8")).digest()
     return text.replace("{modulus}", ",".join(str(b) for b in digest))
 
 
