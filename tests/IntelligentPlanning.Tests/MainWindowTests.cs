@@ -82,7 +82,7 @@ namespace IntelligentPlanning.Tests
         }
 
         [Fact]
-        public void 选赛车启动_开奖进入数据管理器和计划面板_切换到TON显示TON的开奖()
+        public void 选赛车启动_开奖进入数据管理器和计划面板_切换到TON显示TON的开奖_再选赛车随即显示赛车的开奖()
         {
             Assert.True(StandIn.Value);
             RunOnUiThread(() =>
@@ -110,6 +110,12 @@ namespace IntelligentPlanning.Tests
                         .Select(m => m.Groups[1].Value + "\t" + m.Groups[2].Value.Replace(",", "")).ToList();
                     for (int i = 0; i < 10; i++)
                         Assert.Contains(draws.Items[i].Text + "\t" + draws.Items[i].SubItems[1].Text, rows);
+
+                    // 再选赛车：五分钟一期，不等下一期，开奖列表和最新开奖随即有赛车的开奖
+                    Choose(lottery, "河内震东赛币赛车");
+                    Label current = Find<Label>(window, "Lbl_Current");
+                    Assert.True(WaitFor(() => draws.Items.Count > 0 && current.Text != "", 15), "再选赛车后没有开奖");
+                    Assert.Contains(",", draws.Items[0].SubItems[1].Text);
                 }
                 finally
                 {

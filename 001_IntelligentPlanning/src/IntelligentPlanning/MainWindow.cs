@@ -209,6 +209,12 @@ namespace IntelligentPlanning
             Lbl_Current.Text = "";
             Lst_Alarm.Items.Clear();
             countDown = 0;
+            // 原下载线程的下载对象已有开奖，只在新一期时刷新窗口：重建下载线程，所选彩种像启动时一样先加载一次
+            if (mainThread != null)
+            {
+                mainThread.CloseThreadList();
+                mainThread = new MainThread();
+            }
 
             gsjh = new GSJH();
             gsjh.TopLevel = false;
