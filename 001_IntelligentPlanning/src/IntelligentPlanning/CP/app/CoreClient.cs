@@ -503,12 +503,12 @@ namespace IntelligentPlanning.CP.app
 						}
 						else
 						{
-							// Term numbers are compared as Int64 after dropping a leading "20" and
-							// all dashes. A non-numeric or short "expect" throws, which the empty
-							// catch swallows, so that whole download imports nothing and the
-							// callback is not called.
+							// Term numbers are compared as Int64 after dropping all dashes and, except
+							// for the lotteries that keep the full term below, a leading "20". A
+							// non-numeric or short "expect" throws, which the catch reports to the
+							// callback as a failure, so that whole download imports nothing.
 							enumerable = from x in xElement.Elements()
-							where Convert.ToInt64(x.Attribute("expect").Value.Substring(0, 2) == "20" ? x.Attribute("expect").Value.Substring(2, x.Attribute("expect").Value.Length - 2).Replace("-", "") : x.Attribute("expect").Value.Replace("-", "")) > DataManager.LatestDataTerm
+							where Convert.ToInt64(x.Attribute("expect").Value.Substring(0, 2) == "20" && !(Public.cName == "qlc" || Public.cName == "ssq" || Public.cName == "gxkl10" || Public.cName == "cjdlt" || Public.cName == "bjk3") ? x.Attribute("expect").Value.Substring(2, x.Attribute("expect").Value.Length - 2).Replace("-", "") : x.Attribute("expect").Value.Replace("-", "")) > DataManager.LatestDataTerm
 							select x;
 						}
 						// Sorting is by the raw "expect" string, not by the trimmed number, so
@@ -579,6 +579,14 @@ namespace IntelligentPlanning.CP.app
 				}
 				catch (Exception ex)
 				{
+					if (action != null)
+					{
+						action(new ObjectResult(0, null, null)
+						{
+							Result = 0,
+							Remarks = "数据更新失败：" + ex.Message
+						});
+					}
 				}
 			}
 		}
