@@ -131,9 +131,10 @@ namespace IntelligentPlanning.CP.app
                 var showContent = " ";
                 if (CoreApp.Current.CurrentClient.PlanQunFaFormatManager.ShowClycleData)
                 {
-                    // Needs a draw whose Term equals ActualEndTerm; if none is loaded
-                    // FirstOrDefault gives null and DataString throws.
-                    showContent = CoreApp.Current.CurrentClient.DataManager.DataSource.FirstOrDefault(x => x.Term == this.ActualEndTerm).DataString;
+                    // Uses the draw whose Term equals ActualEndTerm; if none is loaded
+                    // the stored end data (or an empty string) is shown instead.
+                    var endDraw = CoreApp.Current.CurrentClient.DataManager.DataSource.FirstOrDefault(x => x.Term == this.ActualEndTerm);
+                    showContent = (endDraw != null ? endDraw.DataString : null) ?? this.ActualEndData ?? "";
                     // Multi-character numbers keep their spaces inside brackets; single-character
                     // numbers are joined, e.g. "1 2 3" becomes " 123 ".
                     if (CoreApp.Current.CurrentLotteryInfo.NumberStringLen > 1)
