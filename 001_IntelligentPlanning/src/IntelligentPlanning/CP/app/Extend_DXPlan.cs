@@ -274,7 +274,7 @@ namespace IntelligentPlanning.CP.app
                 }
                 // A carry past the first position means every tuple was tried without reaching the
                 // requested count.
-                if (flag == false)
+                if (flag == false && list.Count < planParameter.DMSMCount)
                 {
                     throw new Exception("扩展大底计划异常！");
                 }
