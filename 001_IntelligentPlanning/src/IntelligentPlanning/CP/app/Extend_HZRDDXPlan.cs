@@ -77,10 +77,7 @@ namespace IntelligentPlanning.CP.app
             if (attr != null)
                 this.Description = attr.Value;
             
-            attr = config.Attribute("DefaultDSCount");
-            // Without an explicit default, uses a third of the maximum plus one, capped at 10;
-            // e.g. MaxDMSMCount 99 gives (100 / 3) + 1 = 34, capped to 10.
-            this.DefaultDSCount = attr == null ? Math.Min(10, (this.MaxDMSMCount + 1) / 3 + 1) : Convert.ToInt32(attr.Value);
+            XAttribute defaultDSAttr = config.Attribute("DefaultDSCount");
             attr = config.Attribute("DefaultCycle");
             this.DefaultCycle = attr == null ? 3 : Convert.ToInt32(attr.Value);
             attr = config.Attribute("Index");
@@ -134,6 +131,10 @@ namespace IntelligentPlanning.CP.app
                     this.MaxDMSMCount = result - 1;
                 }
             }
+
+            // Without an explicit default, uses a third of the maximum plus one, capped at 10;
+            // e.g. MaxDMSMCount 99 gives (100 / 3) + 1 = 34, capped to 10.
+            this.DefaultDSCount = defaultDSAttr == null ? Math.Min(10, (this.MaxDMSMCount + 1) / 3 + 1) : Convert.ToInt32(defaultDSAttr.Value);
         }
 
         public override string ToString()
@@ -519,9 +520,9 @@ namespace IntelligentPlanning.CP.app
             }
 
             StringBuilder sb3 = sb;
-            // Drops the trailing comma after the last pick; with an empty list this removes the
-            // last character written instead.
-            sb3.Remove(sb3.Length - 1, 1);
+            // Drops the trailing comma after the last pick; with an empty list nothing is removed.
+            if (actualValue.Count > 0)
+                sb3.Remove(sb3.Length - 1, 1);
 
             if (actualValue.Count > 1)
                 sb.Append(")");
