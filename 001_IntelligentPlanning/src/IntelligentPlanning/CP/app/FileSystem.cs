@@ -28,14 +28,14 @@ namespace IntelligentPlanning.CP.app
         {
             //确保文件夹存在
             CreateFileFolder(path);
-            // The target is deleted before the temp file is written. After a crash only the .tmp
-            // copy is left, and the Read* methods recover from that.
-            File.Delete(path);
+            // The target is deleted only after the temp file is fully written. After a crash only
+            // the .tmp copy is left, and the Read* methods recover from that.
             String tempPath = path + TempSuffi;
             using (StreamWriter sw = new StreamWriter(tempPath, false, encode == null ? Encoding.UTF8 : encode))
             {
                 sw.Write(data);
             }
+            File.Delete(path);
             // If something recreated the target in the meantime, it is kept and the temp file
             // stays behind.
             if (File.Exists(path)) return;
@@ -91,7 +91,7 @@ namespace IntelligentPlanning.CP.app
             if (!File.Exists(path)) return null;
             try
             {
-                StreamReader sr = new StreamReader(path);
+                StreamReader sr = new StreamReader(path, encode == null ? Encoding.UTF8 : encode);
                 String data = sr.ReadToEnd();
                 sr.Dispose();
                 return data;
