@@ -119,13 +119,9 @@ namespace IntelligentPlanning.CP.app
         public static List<TSource> OrderBy<TSource, TKey>(IEnumerable<TSource> value, Func<TSource, TKey> selector,
                                                            IComparer<TKey> comparer = null)
         {
-            // SortedList keys must be unique, so two items with the same key throw on Add. A null
+            // The sort is stable, so items with the same key keep their original order. A null
             // comparer means the default comparer for TKey.
-            var dic = new SortedList<TKey, TSource>(comparer);
-            foreach (var item in value)
-                dic.Add(selector(item), item);
-
-            return new List<TSource>(dic.Values);
+            return Enumerable.OrderBy(value, selector, comparer).ToList();
         }
         #endregion
 
