@@ -79,9 +79,9 @@ namespace IntelligentPlanning.CP.app
                 if (_curParameterCopy == value)
                     return;
                 _curParameterCopy = value;
-                // The change is raised under the name "CurrentParameter", not "CurParameterCopy",
-                // so bindings to this property's own name are not notified.
-                RaisePropertyChanged("CurrentParameter");
+                // The change is raised under the name "CurParameterCopy",
+                // so bindings to this property's own name are notified.
+                RaisePropertyChanged("CurParameterCopy");
             }
         }
 
