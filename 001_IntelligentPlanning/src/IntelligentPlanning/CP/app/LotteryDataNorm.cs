@@ -209,8 +209,7 @@ namespace IntelligentPlanning.CP.app
             if (Index != int.MaxValue)
                 ele.Add(new XAttribute("Index", Index));
             // The infinity checks never match the float.MaxValue and float.MinValue defaults set
-            // by Load, so those defaults are written out as values. FixedLen, EnablePlan,
-            // DefaultDSCount and DefaultCycle are never written.
+            // by Load, so those defaults are written out as values.
             if (!float.IsPositiveInfinity(MaxValue))
                 ele.Add(new XAttribute("MaxValue", MaxValue));
             if (!float.IsNegativeInfinity(MinValue))
@@ -225,13 +224,20 @@ namespace IntelligentPlanning.CP.app
                 ele.Add(new XAttribute("DependencyNormNames", DependencyNormNames.ToSplitString(",")));
             if (FN != null && FN.Count != 0)
                 ele.Add(new XAttribute("FN", FN.ToSplitString(",")));
+            if (FixedLen != 0)
+                ele.Add(new XAttribute("FixedLen", FixedLen));
+            if (!EnablePlan)
+                ele.Add(new XAttribute("EnablePlan", EnablePlan));
+            if (DefaultDSCount.HasValue)
+                ele.Add(new XAttribute("DefaultDSCount", DefaultDSCount.Value));
+            if (DefaultCycle.HasValue)
+                ele.Add(new XAttribute("DefaultCycle", DefaultCycle.Value));
 
             return ele;
         }
 
         /// <summary>
-        /// Despite the name, FixedLen, EnablePlan, DefaultDSCount and DefaultCycle are not copied
-        /// and keep their constructor defaults.
+        /// Copies all settings of this norm into a new instance.
         /// </summary>
         public LotteryDataNorm DeepClone()
         {
@@ -246,6 +252,10 @@ namespace IntelligentPlanning.CP.app
             toNorm.Group = Group;
             toNorm.FN = FN == null ? null : FN.ToList();
             toNorm.DependencyNormNames = DependencyNormNames == null ? null : new List<string>(DependencyNormNames);
+            toNorm.FixedLen = FixedLen;
+            toNorm.EnablePlan = EnablePlan;
+            toNorm.DefaultDSCount = DefaultDSCount;
+            toNorm.DefaultCycle = DefaultCycle;
             return toNorm;
         }
 
