@@ -116,17 +116,17 @@ namespace IntelligentPlanning.CP.app
                             int num = Convert.ToInt32(currentTerm.Substring(6)) + count;
 
                             //没有超出本天的循环数
-                            if (num <= TermClycle)
+                            if (num > 0 && num <= TermClycle)
                                 return currentTerm.Substring(0, 6) + num.ToString().PadLeft(termLen, '0');
 
                             //保存日期
                             DateTime dt = Convert.ToDateTime("20" + currentTerm.Substring(0, 2) + "-" +
                                                                 currentTerm.Substring(2, 2) + "-" +
                                                                 currentTerm.Substring(4, 2)).AddDays(
-                                                                ((num - 1) / TermClycle));
+                                                                Math.Floor((num - 1) / (double)TermClycle));
 
                             //保存期号
-                            int index = num % TermClycle;
+                            int index = ((num % TermClycle) + TermClycle) % TermClycle;
 
                             // A period number that is an exact multiple of the cycle maps to the
                             // last period of the cycle, not to 0.
@@ -145,14 +145,14 @@ namespace IntelligentPlanning.CP.app
                             int num = Convert.ToInt32(currentTerm.Substring(5)) + count;
 
                             //没有超出本年的循环数
-                            if (num <= TermClycle)
+                            if (num > 0 && num <= TermClycle)
                                 return currentTerm.Substring(0, 5) + num.ToString().PadLeft(termLen, '0');
 
                             //保存年
-                            int year = Convert.ToInt32(currentTerm.Substring(2, 3)) + ((num - 1) / TermClycle);
+                            int year = Convert.ToInt32(currentTerm.Substring(2, 3)) + (int)Math.Floor((num - 1) / (double)TermClycle);
 
                             //保存期号
-                            int index = num % TermClycle;
+                            int index = ((num % TermClycle) + TermClycle) % TermClycle;
 
                             if (index == 0) index = TermClycle;
 
