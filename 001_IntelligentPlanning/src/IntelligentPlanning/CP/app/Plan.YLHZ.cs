@@ -105,7 +105,7 @@ namespace IntelligentPlanning.CP.app
 					if( r_map.TryGetValue( l1, out l3 ) )
 						l2.Add( l3 );
 					else
-						l2.Add( l3.PadLeft( r_numLen,'0' ) );
+						l2.Add( item.ToString( ).PadLeft( r_numLen,'0' ) );
 				}
 				obj.PresentString = l2.ToSplitString( " " );
 				// Single-digit numbers are joined with no separator, wider ones with spaces.
