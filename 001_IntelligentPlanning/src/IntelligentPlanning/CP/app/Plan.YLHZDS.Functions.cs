@@ -117,7 +117,7 @@ namespace IntelligentPlanning.CP.app
 					if( r_map.TryGetValue( l1, out l3 ) )
 						l2.Add( l3 );
 					else
-						l2.Add( l3.PadLeft( r_numLen,'0' ) );
+						l2.Add( l1.ToString( ).PadLeft( r_numLen,'0' ) );
 				}
 				obj.PresentString = l2.ToSplitString( " " );
 				obj.QunFaString = l2.ToSplitString( r_numLen > 1 ? " " : "" );
