@@ -86,9 +86,8 @@ namespace IntelligentPlanning.CP.app
         /// <returns></returns>
         public static bool MatchEmail(string str)
         {
-            // The pattern is not anchored, so a string only has to contain an address somewhere to
-            // pass.
-            return Regex.IsMatch(str, @"\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*");
+            // The pattern is anchored, so the whole string has to be an address to pass.
+            return Regex.IsMatch(str, @"^\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*$");
         }
 
         /// <summary>
