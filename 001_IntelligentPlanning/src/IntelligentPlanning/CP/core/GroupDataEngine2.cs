@@ -522,7 +522,7 @@ namespace IntelligentPlanning.CP.core
 				if(GoNextData_3a(dataMap,data,groups[i])){
 					if(i==groups.Count-1)return true;
 					for (int j = i+1; j < groups.Count; j++) {
-						GoNextData_3b(dataMap,data,groups[j],groups[i].MaxValue+1);
+						GoNextData_3b(dataMap,data,groups[j],groups[j].MinValue);
 					}
 					return true;
 				}
@@ -543,7 +543,8 @@ namespace IntelligentPlanning.CP.core
 				{
 					data[x]+=1;
 					if(x==groupInfo.MaxValue)return true;
-					return GoNextData_3b(dataMap,data,groupInfo,x+1);
+					if(GoNextData_3b(dataMap,data,groupInfo,x+1))return true;
+					for (int y = x; y <= groupInfo.MaxValue; y++) data[y]=dataMap[y].MinValue;
 				}
 				else data[x]=(byte)dataMap[x].MinValue;
 			}
@@ -560,8 +561,9 @@ namespace IntelligentPlanning.CP.core
 				return true;
 			}
 			if(data[index] > data[index-1]) return true;
-			// Forces a strictly greater value. This can exceed the position's MaxValue, and the
-			// value is not checked against it here.
+			// Forces a strictly greater value, or reports failure when that would exceed the
+			// position's MaxValue.
+			if(data[index-1] >= dataMap[index].MaxValue) return false;
 			data[index]=(byte)(data[index-1]+1);
 			if(index==groupInfo.MaxValue)return true;
 			return GoNextData_3b(dataMap,data,groupInfo,index+1);
