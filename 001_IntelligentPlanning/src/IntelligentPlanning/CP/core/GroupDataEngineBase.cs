@@ -415,7 +415,9 @@ namespace IntelligentPlanning.CP.core
             if (_data[_index] < _dataDuring.MaxValue)
             {
                 _data[_index]++;
-                return Next == null ? true : Next.GoNextData_B();
+                if (Next == null || Next.GoNextData_B())
+                    return true;
+                return GoNextData();
             }
             else
                 return Prev == null ? false : Prev.GoNextData();
@@ -428,8 +430,10 @@ namespace IntelligentPlanning.CP.core
             }
             else
             {
-                // A value of 255 before this position makes the conversion throw an overflow
-                // exception.
+                // A value before this position at or above this maximum leaves no valid value
+                // here, so false is returned.
+                if (_data[_index - 1] >= _dataDuring.MaxValue)
+                    return false;
                 _data[_index] = Convert.ToByte(_data[_index - 1] + 1);
             }
             return Next == null ? true : Next.GoNextData_B();
