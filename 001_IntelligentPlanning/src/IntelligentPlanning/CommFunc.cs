@@ -586,7 +586,7 @@ namespace IntelligentPlanning
         /// <param name="pRegConfigPath"></param>
         private static void SaveDataGridViewIndex(DataGridView pDataGridView, string pRegConfigPath)
         {
-            if (pDataGridView.Rows.Count == 0) return;
+            if (pDataGridView.SelectedRows.Count == 0) return;
             WriteRegValue(pRegConfigPath, pDataGridView.Name + "Value", pDataGridView.SelectedRows[0].Index.ToString());
             WriteRegValue(pRegConfigPath, pDataGridView.Name + "FirstDisplayedScrollingRowIndex", pDataGridView.FirstDisplayedScrollingRowIndex.ToString());
         }
@@ -1391,8 +1391,9 @@ namespace IntelligentPlanning
         {
             bool Result = false;
             string pKey = Detect3264() ? "software\\Wow6432Node\\Microsoft\\Windows\\CurrentVersion\\Run" : @"software\Microsoft\Windows\CurrentVersion\Run";
-            var runKey = Registry.LocalMachine.OpenSubKey("software\\Microsoft\\Windows\\CurrentVersion\\Run", true);
+            var runKey = Registry.LocalMachine.OpenSubKey("software\\Microsoft\\Windows\\CurrentVersion\\Run", false);
             string[] runkeyList = runKey.GetValueNames();
+            runKey.Close();
             foreach (string item in runkeyList)
             {
                 if (item == keyName)
@@ -2036,7 +2037,17 @@ namespace IntelligentPlanning
                     Stream _responseStream = _webResponse.GetResponseStream();
                     StreamReader _streamReader = new StreamReader(_responseStream);
                     //声明缓冲字节组
-                    byte[] _btContent = new byte[fileSize];
+                    byte[] _btContent;
+                    if (fileSize < 0)
+                    {
+                        MemoryStream _msContent = new MemoryStream();
+                        _responseStream.CopyTo(_msContent);
+                        _btContent = _msContent.ToArray();
+                        _msContent.Close();
+                        fileSize = 0;
+                    }
+                    else
+                        _btContent = new byte[fileSize];
                     long lenBt = _btContent.Length;
                     //初始化读取值
                     int i = 0;
@@ -2559,7 +2570,7 @@ namespace IntelligentPlanning
         public static void Reverse(Object[,] array)
         {
             int rowLowerBound = array.GetLowerBound(0);
-            int rowUpperBound = rowLowerBound + array.GetUpperBound(0) - 1;
+            int rowUpperBound = array.GetUpperBound(0);
             while (rowLowerBound < rowUpperBound)
             {
                 for (int col = array.GetLowerBound(1); col <= array.GetUpperBound(1); col++)
