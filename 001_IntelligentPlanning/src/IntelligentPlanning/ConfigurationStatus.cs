@@ -241,6 +241,7 @@ namespace IntelligentPlanning
                     OpenTimeDateTime = OpenTimeDateTime.AddSeconds(Lottery.OpenInterval);
                     int iDigits = 4;
                     Lottery.TimeDir[executeP.ToString().PadLeft(iDigits, '0')] = l1.beginOpenTime;
+                    executeP++;
                 }
             }
             else
