@@ -382,8 +382,8 @@ namespace IntelligentPlanning.DataEngine
         }
 
         /// <summary>
-        /// Splits on commas only at parenthesis depth 0, so "a,f(b,c)" becomes "a" and "f(b,c)".
-        /// Brackets are not tracked; a comma inside [] splits too.
+        /// Splits on commas only at parenthesis and bracket depth 0, so "a,f(b,c)" becomes "a" and "f(b,c)".
+        /// Brackets are tracked too; a comma inside [] does not split.
         /// </summary>
         private static string[] ParseParameters(string ParameterString)
         {
@@ -398,11 +398,11 @@ namespace IntelligentPlanning.DataEngine
             {
                 index++;
                 length++;
-                if (ch == '(')
+                if (ch == '(' || ch == '[')
                 {
                     ganhao++;
                 }
-                else if (ch == ')')
+                else if (ch == ')' || ch == ']')
                 {
                     ganhao--;
                 }
