@@ -36,7 +36,7 @@ namespace IntelligentPlanning.DataEngine
             float value = _functions[0].GetData();
             for (int i = 1; i < _functions.Length; i++)
             {
-                if (value >= _functions[i].GetData())
+                if (!(value < _functions[i].GetData()))
                 {
                     return 0;
                 }
