@@ -137,6 +137,8 @@ namespace IntelligentPlanning
                         // added.
                         this.BeginInvoke(new Action(delegate()
                         {
+                            if (computeKey != _computeKey)
+                                return;
                             //加入列表数据
                             PlanStateInfo a = new PlanStateInfo
                             {
@@ -172,6 +174,17 @@ namespace IntelligentPlanning
                     if (this.ComputeCompleted != null)
                         this.ComputeCompleted(this, new EventArgs());
                 }));
+            };
+            bw.RunWorkerCompleted += delegate(object s, RunWorkerCompletedEventArgs ex)
+            {
+                if (ex.Error == null || computeKey != _computeKey)
+                    return;
+
+                this._computeKey = null;
+
+                this.UpdateUI();
+
+                MessageBox.Show("计算失败：" + ex.Error.Message, "信息提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
             };
             bw.RunWorkerAsync();
         }
@@ -461,11 +474,11 @@ namespace IntelligentPlanning
         {
             if (this.CheckBox_ShowParam.CheckState == CheckState.Checked)
             {
-                this.DataGrid_Main.Columns[0].Visible = true;
+                this.DataGrid_Main.Columns["ModulusString"].Visible = true;
             }
             else
             {
-                this.DataGrid_Main.Columns[0].Visible = false;
+                this.DataGrid_Main.Columns["ModulusString"].Visible = false;
             }
         }
 
