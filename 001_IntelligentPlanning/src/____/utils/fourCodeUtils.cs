@@ -467,6 +467,10 @@ namespace 四星缩水.utils
                         {
                             if (tjObj.Num垃圾复试[x].Length == 4)
                             {
+                                is_Q = false;
+                                is_B = false;
+                                is_S = false;
+                                is_G = false;
                                 for (int y = 0; y < tjObj.Num垃圾复试[x][0].Length; y++)
                                     if (tjObj.Num垃圾复试[x][0].Substring(y, 1) == _obj.Thousand.ToString())
                                         is_Q = true;
