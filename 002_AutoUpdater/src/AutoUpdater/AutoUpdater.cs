@@ -191,6 +191,8 @@ namespace AutoUpdater
                 catch (System.Exception ex)
                 {
                     MessageBox.Show(ex.Message.ToString());
+                    UpdaterClose();
+                    return;
                 }
                 SetConfigValue("conf.config", "lastversion", GetTheLastUpdateTime(dirPath));
                 UpdaterClose();
@@ -412,32 +414,38 @@ namespace AutoUpdater
             strRemote = global::Update.DownloadHostConfig.ReplaceUrlHost(strRemote);
             try
             {
-                WebClient wc = new WebClient();
-                Stream stream = wc.OpenRead(strRemote);
-                XmlTextReader xr = new XmlTextReader(stream);
-                xr.XmlResolver = null;
-                //读取配置文件中的最新版本日期
-                while (xr.Read())
+                using (WebClient wc = new WebClient())
+                using (Stream stream = wc.OpenRead(strRemote))
                 {
-                    if (xr.Name == "LastVersion")
+                    XmlTextReader xr = new XmlTextReader(stream);
+                    xr.XmlResolver = null;
+                    //读取配置文件中的最新版本日期
+                    while (xr.Read())
                     {
-                        strTime = xr.GetAttribute("Version");
-                        break;
+                        if (xr.Name == "LastVersion")
+                        {
+                            strTime = xr.GetAttribute("Version");
+                            break;
+                        }
                     }
-                }
-                //读取配置文件中的远程地址
-                while (xr.Read())
-                {
-                    if (xr.Name == "RemoteURL")
+                    //读取配置文件中的远程地址
+                    while (xr.Read())
                     {
-                        remoteURL = xr.GetAttribute("Url");
-                        break;
+                        if (xr.Name == "RemoteURL")
+                        {
+                            remoteURL = xr.GetAttribute("Url");
+                            break;
+                        }
                     }
+                    xr.Close();
+                    stream.Close();
                 }
-                xr.Close();
-                stream.Close();
             }
             catch (WebException ex)
+            {
+                MeBox(ex.Message);
+            }
+            catch (XmlException ex)
             {
                 MeBox(ex.Message);
             }
