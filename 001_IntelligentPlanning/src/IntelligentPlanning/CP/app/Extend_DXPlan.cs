@@ -128,10 +128,6 @@ namespace IntelligentPlanning.CP.app
             {
                 Description = ie.Value;
             }
-            ie = config.Attribute("DefaultDSCount");
-            // A third of the span plus one, capped at 10. This runs before MaxDMSMCount is read
-            // below, so here it is still 0 and yields 1 unless set in the config.
-            DefaultDSCount = ie != null ? Convert.ToInt32(ie.Value) : Math.Min(10, (MaxDMSMCount + 1) / 3 + 1);
             ie = config.Attribute("DefaultCycle");
             DefaultCycle = ie != null ? Convert.ToInt32(ie.Value) : 3;
             ie = config.Attribute("Index");
@@ -178,6 +174,9 @@ namespace IntelligentPlanning.CP.app
                     MaxDMSMCount = zuhe - 1;
                 }
             }
+            ie = config.Attribute("DefaultDSCount");
+            // A third of the span plus one, capped at 10, from the MaxDMSMCount worked out above.
+            DefaultDSCount = ie != null ? Convert.ToInt32(ie.Value) : Math.Min(10, (MaxDMSMCount + 1) / 3 + 1);
         }
 
         public override string ToString()

@@ -134,11 +134,6 @@ namespace IntelligentPlanning.CP.app
             attr = config.Attribute("Description");
             if (attr != null)
                 this.Description = attr.Value;
-            attr = config.Attribute("DefaultDSCount");
-            // Falls back on MaxDMSMCount, which at this point is still whatever it was before
-            // MaxValue and MinValue are read below, so the default is taken from the previous
-            // range, or 0 on first load.
-            this.DefaultDSCount = attr != null ? Convert.ToInt32(attr.Value) : this.MaxDMSMCount * 3 / 4;
             attr = config.Attribute("DefaultCycle");
             this.DefaultCycle = attr != null ? Convert.ToInt32(attr.Value) : 3;
             attr = config.Attribute("Index");
@@ -150,6 +145,9 @@ namespace IntelligentPlanning.CP.app
             this.MinValue = Convert.ToInt32(attr.Value);
             // Resets the cap to the full span, dropping any cap a DataDuring screen set earlier.
             this.MaxDMSMCount = this.MaxValue - this.MinValue;
+            attr = config.Attribute("DefaultDSCount");
+            // Falls back on three quarters of the MaxDMSMCount just set from this range.
+            this.DefaultDSCount = attr != null ? Convert.ToInt32(attr.Value) : this.MaxDMSMCount * 3 / 4;
             attr = config.Attribute("QHCycle");
             this.QHCycle = attr != null ? Convert.ToInt32(attr.Value) : 10;
 
