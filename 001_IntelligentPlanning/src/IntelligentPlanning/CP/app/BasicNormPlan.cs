@@ -145,7 +145,7 @@ namespace IntelligentPlanning.CP.app
                     return;
 
                 _curParameterCopy = value;
-                RaisePropertyChanged("CurrentParameter");
+                RaisePropertyChanged("CurParameterCopy");
             }
         }
 

@@ -122,7 +122,7 @@ namespace IntelligentPlanning.CP.app
                 if (ReferenceEquals(this._curParameterCopy, value))
                     return;
                 _curParameterCopy = value;
-                this.RaisePropertyChanged("CurrentParameter");
+                this.RaisePropertyChanged("CurParameterCopy");
             }
         }
 

@@ -121,9 +121,7 @@ namespace IntelligentPlanning.CP.app
                 if (_curParameterCopy == value)
                     return;
                 _curParameterCopy = value;
-                // The raised name is "CurrentParameter", not this property's name, so listeners
-                // bound to "CurParameterCopy" are not notified.
-                this.RaisePropertyChanged("CurrentParameter");
+                this.RaisePropertyChanged("CurParameterCopy");
             }
         }
 

@@ -130,9 +130,7 @@ namespace IntelligentPlanning.CP.app
                 if (_curParameterCopy == value) return;
 
                 _curParameterCopy = value;
-                // The notice carries the name "CurrentParameter", not the property name, so
-                // listeners must watch that name.
-                RaisePropertyChanged("CurrentParameter");
+                RaisePropertyChanged("CurParameterCopy");
             }
         }
 

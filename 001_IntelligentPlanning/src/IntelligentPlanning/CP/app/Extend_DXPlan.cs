@@ -68,7 +68,7 @@ namespace IntelligentPlanning.CP.app
                 if (_curParameterCopy == value) return;
 
                 _curParameterCopy = value;
-                RaisePropertyChanged("CurrentParameter");
+                RaisePropertyChanged("CurParameterCopy");
             }
         }
 

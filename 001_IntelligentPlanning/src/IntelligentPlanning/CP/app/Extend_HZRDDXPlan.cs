@@ -595,7 +595,7 @@ namespace IntelligentPlanning.CP.app
                 if (_curParameterCopy == value)
                     return;
                 _curParameterCopy = value;
-                this.RaisePropertyChanged("CurrentParameter");
+                this.RaisePropertyChanged("CurParameterCopy");
             }
         }
         /// <summary>

@@ -37,7 +37,7 @@ namespace IntelligentPlanning.CP.app
                     return;
                 }
                 _curParameterCopy = value;
-                RaisePropertyChanged("CurrentParameter");
+                RaisePropertyChanged("CurParameterCopy");
             }
         }
 

@@ -77,7 +77,7 @@ namespace IntelligentPlanning.CP.app
 				if( _curParameterCopy == value )
 					return;
 				_curParameterCopy = value;
-				RaisePropertyChanged( "CurrentParameter" );
+				RaisePropertyChanged( "CurParameterCopy" );
 			}
 		}
 		public System.Collections.Generic.List< LotteryDataNorm > Norms {

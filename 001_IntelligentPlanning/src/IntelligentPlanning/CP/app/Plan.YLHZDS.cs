@@ -98,9 +98,7 @@ namespace IntelligentPlanning.CP.app
 				if( _curParameterCopy == value )
 					return;
 				_curParameterCopy = value;
-				// The event carries "CurrentParameter", not this property's name. Listeners
-				// subscribe to that string.
-				RaisePropertyChanged( "CurrentParameter" );
+				RaisePropertyChanged( "CurParameterCopy" );
 			}
 		}
 		public LotteryDataNorm Norm {
