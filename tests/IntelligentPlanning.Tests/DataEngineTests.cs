@@ -28,6 +28,21 @@ namespace IntelligentPlanning.Tests
         }
 
         [Fact]
+        public void Two_index_variable_is_one_argument_and_a_missing_value_fails_every_comparison()
+        {
+            var d1 = Draw(null, 1, 2, 3, 4, 5);
+            var d2 = Draw(d1, 6, 0, 9, 8, 7);
+            var vars = Names.Select(n => new DataVariable(n)).ToArray();
+
+            var f = NumberFunction.CreateFunction("相加(个位[0,-1],1)", vars, null, null);
+            Assert.Equal(6f, Eval(f, vars, d2));            // 上一期个位 5 加 1
+
+            // 第一期没有上一期：与缺值比较一律不成立
+            foreach (string name in new[] { "小于", "小等于", "大于", "大等于" })
+                Assert.Equal(0f, Eval(NumberFunction.CreateFunction(name + "(个位[-1],个位)", vars, null, null), vars, d1));
+        }
+
+        [Fact]
         public void Unknown_function_is_named_in_the_error_stack()
         {
             var vars = Names.Select(n => new DataVariable(n)).ToArray();

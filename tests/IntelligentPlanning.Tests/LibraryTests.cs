@@ -68,6 +68,12 @@ namespace IntelligentPlanning.Tests
             // 9992 miss 定位, of which 270 - 2 are AABB; plus 1133 and 2233.
             Assert.Equal(9992 - 268 + 2, 一错.Count);
 
+            // 垃圾复试: each entry is matched on its own; only 2234 has all four places in one entry.
+            四条件 复试 = 四星条件(0, 0);
+            复试.Num垃圾复试.Add(new[] { "1", "1", "3", "3" });
+            复试.Num垃圾复试.Add(new[] { "2", "2", "3", "4" });
+            Assert.Equal(new[] { "1134", "1233", "1234", "2133", "2134" }, 四星号码生成(复试));
+
             // 9 and 0 count as a run: 8901 is a 4连 as in the 五星 table.
             Assert.True(四星缩水.Utils.缩水号码属性(new 四星缩水.bean.综合("0,8,9,0,1")).Num4连);
         }

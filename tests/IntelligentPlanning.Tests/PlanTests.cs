@@ -1,7 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using IntelligentPlanning.CP.app;
 using IntelligentPlanning.CP.core;
+using IntelligentPlanning.DataEngine;
 using Xunit;
 
 namespace IntelligentPlanning.Tests
@@ -57,6 +59,25 @@ namespace IntelligentPlanning.Tests
             Assert.Equal("3 4", dmsm.PresentString);             // 个位 7 -> 4，冲突后取 3
             Assert.Equal(0, plan.CheckDMSMCorrection(ds[1], dmsm).Result);              // 开 4，被杀
             Assert.Equal(int.MaxValue, plan.CheckDMSMCorrection(ds[2], dmsm).Result);   // 开 9
+        }
+
+        [Fact]
+        public void 六合彩组号_两个正码的不重复组合到48_49为止_不出49以上的号码()
+        {
+            var app = CoreBoot.Boot("hk6", "HK6", "六合彩六合");
+            // 与 GS 组号相同：每个变量一个数据向量，公式为常量 1，即列出全部组合
+            var vars = app.CurClient.NormManager.NewBasicNormVariables();
+            foreach (var v in vars)
+                v.Data = new DataVector();
+            var done = new ManualResetEventSlim();
+            List<List<byte>> groups = null;
+
+            new GroupDataEngineBase().ExecGroup(NumberFunction.CreateFunction("1", vars, null, null), vars, new LotteryPlayType("正码一二", new[] { 0, 1 }),
+                new BasicDataObject<bool> { Data = true }, (g, more) => { groups = g; done.Set(); });
+
+            Assert.True(done.Wait(10000), "组号没有结束");
+            Assert.Equal(49 * 48 / 2, groups.Count);
+            Assert.Equal(new byte[] { 48, 49 }, groups.Last());
         }
 
         [Fact]
