@@ -511,18 +511,16 @@ namespace IntelligentPlanning.CP.app
                     sb.Append("等于(").Append(Norms[j].Name).Append(",").Append(actualValue[i][j]).Append("),");
                 }
 
-                StringBuilder sb2 = sb;
                 // Drops the trailing comma left by the last 等于 term of this pick.
-                sb2.Remove(sb2.Length - 1, 1);
+                sb.Remove(sb.Length - 1, 1);
 
                 sb.Append(")");
                 sb.Append(",");
             }
 
-            StringBuilder sb3 = sb;
             // Drops the trailing comma after the last pick; with an empty list nothing is removed.
             if (actualValue.Count > 0)
-                sb3.Remove(sb3.Length - 1, 1);
+                sb.Remove(sb.Length - 1, 1);
 
             if (actualValue.Count > 1)
                 sb.Append(")");

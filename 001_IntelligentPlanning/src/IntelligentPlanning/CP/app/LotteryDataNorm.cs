@@ -247,8 +247,8 @@ namespace IntelligentPlanning.CP.app
             toNorm.Expression = Expression;
             toNorm.MapName = MapName;
             toNorm.Tip = Tip;
-            toNorm.MaxValue = (float)MaxValue;
-            toNorm.MinValue = (float)MinValue;
+            toNorm.MaxValue = MaxValue;
+            toNorm.MinValue = MinValue;
             toNorm.Group = Group;
             toNorm.FN = FN == null ? null : FN.ToList();
             toNorm.DependencyNormNames = DependencyNormNames == null ? null : new List<string>(DependencyNormNames);

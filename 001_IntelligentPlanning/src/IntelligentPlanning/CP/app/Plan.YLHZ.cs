@@ -101,7 +101,7 @@ namespace IntelligentPlanning.CP.app
 				foreach( var item in list )
 				{
 					float l1 = item;
-					string l3 = l1.ToString( );
+					string l3;
 					if( r_map.TryGetValue( l1, out l3 ) )
 						l2.Add( l3 );
 					else
