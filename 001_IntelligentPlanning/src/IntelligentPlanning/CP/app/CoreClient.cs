@@ -488,6 +488,8 @@ namespace IntelligentPlanning.CP.app
 				try
 				{
 					XElement xElement = XElement.Parse(e.Result);
+					// These lotteries keep the full term, with any leading "20".
+					bool keepFullTerm = Public.cName == "qlc" || Public.cName == "ssq" || Public.cName == "gxkl10" || Public.cName == "cjdlt" || Public.cName == "bjk3";
 					if (xElement != null)
 					{
 						IEnumerable<XElement> enumerable;
@@ -508,7 +510,7 @@ namespace IntelligentPlanning.CP.app
 							// non-numeric or short "expect" throws, which the catch reports to the
 							// callback as a failure, so that whole download imports nothing.
 							enumerable = from x in xElement.Elements()
-							where Convert.ToInt64(x.Attribute("expect").Value.Substring(0, 2) == "20" && !(Public.cName == "qlc" || Public.cName == "ssq" || Public.cName == "gxkl10" || Public.cName == "cjdlt" || Public.cName == "bjk3") ? x.Attribute("expect").Value.Substring(2, x.Attribute("expect").Value.Length - 2).Replace("-", "") : x.Attribute("expect").Value.Replace("-", "")) > DataManager.LatestDataTerm
+							where Convert.ToInt64(x.Attribute("expect").Value.Substring(0, 2) == "20" && !keepFullTerm ? x.Attribute("expect").Value.Substring(2, x.Attribute("expect").Value.Length - 2).Replace("-", "") : x.Attribute("expect").Value.Replace("-", "")) > DataManager.LatestDataTerm
 							select x;
 						}
 						// Sorting is by the raw "expect" string, not by the trimmed number, so
@@ -526,7 +528,7 @@ namespace IntelligentPlanning.CP.app
 								// off, so "20240101-001" becomes "240101001". This has to stay the
 								// same as the trimming in the filters above, or the check against
 								// LatestDataTerm compares numbers of different lengths.
-								if (!(Public.cName == "qlc" || Public.cName == "ssq" || Public.cName == "gxkl10" || Public.cName == "cjdlt" || Public.cName == "bjk3"))
+								if (!keepFullTerm)
 								{
 									if (current.Attribute("expect").Value.Substring(0, 2) == "20")
 									{

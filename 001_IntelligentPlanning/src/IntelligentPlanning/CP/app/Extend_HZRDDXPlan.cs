@@ -77,7 +77,6 @@ namespace IntelligentPlanning.CP.app
             if (attr != null)
                 this.Description = attr.Value;
             
-            XAttribute defaultDSAttr = config.Attribute("DefaultDSCount");
             attr = config.Attribute("DefaultCycle");
             this.DefaultCycle = attr == null ? 3 : Convert.ToInt32(attr.Value);
             attr = config.Attribute("Index");
@@ -132,9 +131,10 @@ namespace IntelligentPlanning.CP.app
                 }
             }
 
+            attr = config.Attribute("DefaultDSCount");
             // Without an explicit default, uses a third of the maximum plus one, capped at 10;
             // e.g. MaxDMSMCount 99 gives (100 / 3) + 1 = 34, capped to 10.
-            this.DefaultDSCount = defaultDSAttr == null ? Math.Min(10, (this.MaxDMSMCount + 1) / 3 + 1) : Convert.ToInt32(defaultDSAttr.Value);
+            this.DefaultDSCount = attr == null ? Math.Min(10, (this.MaxDMSMCount + 1) / 3 + 1) : Convert.ToInt32(attr.Value);
         }
 
         public override string ToString()
