@@ -104,9 +104,12 @@ namespace IntelligentPlanning.CP.app
 
             string dataText = DataPath;
 
-            //没有什么数据则直接退出
+            //没有什么数据则清空后退出
             if (!System.IO.File.Exists(dataText))
+            {
+                RaiseDataChanged();
                 return;
+            }
 
             // If the file cannot be read the list stays cleared, and RaiseDataChanged still
             // publishes the empty result.
@@ -282,9 +285,8 @@ namespace IntelligentPlanning.CP.app
 
                         var pos = 0;
 
-                        // The index steps by two, so only every other slot of dss is filled and
-                        // the rest stay null.
-                        for (int i = 0; i < li.NumberInfos.Count; i += 1 + 1)
+                        // Every slot of dss takes the next NumberStringLen characters.
+                        for (int i = 0; i < li.NumberInfos.Count; i++)
                         {
                             dss[i] = dataString2.Substring(pos, li.NumberStringLen);
 
@@ -295,9 +297,8 @@ namespace IntelligentPlanning.CP.app
                         dss = dataString2.Split(dataSplitStrings, StringSplitOptions.RemoveEmptyEntries);
 
                     LotteryData data = new LotteryData(dss.Length, prevData);
-                    // Term goes through Int32 here, so terms larger than int.MaxValue throw,
-                    // unlike the Int64 parse in the other overload.
-                    data.Term = Convert.ToInt32(row.Substring(0, dataSplitIndex));
+                    // Term goes through Int64, as in the other overload.
+                    data.Term = Convert.ToInt64(row.Substring(0, dataSplitIndex));
                     // If nothing follows the number block, the current time is used as the draw
                     // time.
                     data.TermDate = row.Length <= dataSplitIndex + dataSplitString1.Length + length ? DateTime.Now : Convert.ToDateTime(row.Substring(dataSplitIndex + dataSplitString1.Length + dataSplitString1.Length + length));

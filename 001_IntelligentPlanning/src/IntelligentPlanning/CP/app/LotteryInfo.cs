@@ -138,18 +138,18 @@ namespace IntelligentPlanning.CP.app
                     //2009092
                     case 1:
                         {
-                            //后四位期数
-                            int termLen = currentTerm.Length - 5;
+                            //前四位年，其后为期数
+                            int termLen = currentTerm.Length - 4;
 
-                            //取后五位期数
-                            int num = Convert.ToInt32(currentTerm.Substring(5)) + count;
+                            //取年后的期数
+                            int num = Convert.ToInt32(currentTerm.Substring(4)) + count;
 
                             //没有超出本年的循环数
                             if (num > 0 && num <= TermClycle)
-                                return currentTerm.Substring(0, 5) + num.ToString().PadLeft(termLen, '0');
+                                return currentTerm.Substring(0, 4) + num.ToString().PadLeft(termLen, '0');
 
                             //保存年
-                            int year = Convert.ToInt32(currentTerm.Substring(2, 3)) + (int)Math.Floor((num - 1) / (double)TermClycle);
+                            int year = Convert.ToInt32(currentTerm.Substring(0, 4)) + (int)Math.Floor((num - 1) / (double)TermClycle);
 
                             //保存期号
                             int index = ((num % TermClycle) + TermClycle) % TermClycle;
@@ -157,7 +157,7 @@ namespace IntelligentPlanning.CP.app
                             if (index == 0) index = TermClycle;
 
                             //返回下一期的期数
-                            return currentTerm.Substring(0, 2) + year.ToString("D3") + index.ToString().PadLeft(termLen, '0');
+                            return year.ToString() + index.ToString().PadLeft(termLen, '0');
                         }
                 }
             }
