@@ -1486,10 +1486,8 @@ namespace IntelligentPlanning
                 {
                     try
                     {
+                        // The local file stays as it is until UpdatePlanConfig saves the config.
                         _dataPlanConfig = System.Xml.Linq.XElement.Load(_dataPlanConfigPath);
-                        // The local file is deleted right after it is read. It exists again only
-                        // once UpdatePlanConfig saves the config.
-                        System.IO.File.Delete(_dataPlanConfigPath);
                     }
                     catch
                     {

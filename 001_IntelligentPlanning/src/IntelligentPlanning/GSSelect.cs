@@ -23,6 +23,8 @@ namespace IntelligentPlanning
 	{
 		private const string SETTING_NODE_NAME = "GSSelect";
 		public bool _gonoISearch;
+		// Each search gets its own number; a worker whose number is no longer current stops.
+		private int _searchRun;
 		public System.Nullable<bool> _iSearchSuc = new System.Nullable<bool>(false);
 
         public IDataPlan CurrentPlan
@@ -66,7 +68,8 @@ namespace IntelligentPlanning
 			ComboBox_CurRight_Logic.SelectedIndex = CoreApp<LotteryApp, LotteryClient, CoreAppExtendProperties>.CurApp.CurClient.UserLotterySettings.GetAttributeValue<int>("ComboBox_CurRight_Logic", 2, SETTING_NODE_NAME);
 
             NumberEditor_PSearchCount.Value = (decimal)CoreApp<LotteryApp, LotteryClient, CoreAppExtendProperties>.CurApp.CurClient.UserLotterySettings.GetAttributeValue<double>("PSearchCount", 10, SETTING_NODE_NAME);
-			NumberEditor_ClycleCount.Value = (decimal)CoreApp<LotteryApp, LotteryClient, CoreAppExtendProperties>.CurApp.CurClient.UserLotterySettings.GetAttributeValue<double>("ClycleCount", 0, SETTING_NODE_NAME);
+			// A count saved under a plan with more draws is cut to this plan's maximum.
+			NumberEditor_ClycleCount.Value = Math.Min((decimal)CoreApp<LotteryApp, LotteryClient, CoreAppExtendProperties>.CurApp.CurClient.UserLotterySettings.GetAttributeValue<double>("ClycleCount", 0, SETTING_NODE_NAME), NumberEditor_ClycleCount.Maximum);
 			NumberEditor_Correction.Value = (decimal)CoreApp<LotteryApp, LotteryClient, CoreAppExtendProperties>.CurApp.CurClient.UserLotterySettings.GetAttributeValue<double>("Correction", 0, SETTING_NODE_NAME);
 			NumberEditor_RemainTermCount.Value = (decimal)CoreApp<LotteryApp, LotteryClient, CoreAppExtendProperties>.CurApp.CurClient.UserLotterySettings.GetAttributeValue<double>("RemainTermCount", 1, SETTING_NODE_NAME);
 			NumberEditor_MaxError.Value = (decimal)CoreApp<LotteryApp, LotteryClient, CoreAppExtendProperties>.CurApp.CurClient.UserLotterySettings.GetAttributeValue<double>("MaxError", 3, SETTING_NODE_NAME);
@@ -122,6 +125,8 @@ namespace IntelligentPlanning
 			}
 			else
 			{
+				// A search still running stops with the dialog.
+				_gonoISearch = false;
 				// Values are stored as the editors' text and read back as double in the
 				// constructor, so the text must stay parseable as a number.
 				CoreApp<LotteryApp, LotteryClient, CoreAppExtendProperties>.CurApp.CurClient.UserLotterySettings.SetAttributeValue("PSearchCount", NumberEditor_PSearchCount.Text, SETTING_NODE_NAME);
@@ -170,9 +175,10 @@ namespace IntelligentPlanning
 				return;
 			}
 
-			// _gonoISearch is the only stop signal the worker loop checks; _iSearchSuc stays null
-			// while a search runs, becomes true when enough formulas are found and false when
-			// stopped by hand.
+			// The worker loop runs while _gonoISearch is set and no newer search has started;
+			// _iSearchSuc stays null while a search runs, becomes true when enough formulas are
+			// found and false when stopped by hand.
+			int searchRun = ++_searchRun;
 			_gonoISearch = true;
             _iSearchSuc = null;
             // Clearing before UpdateUI leaves the grid unbound and the statistics empty for the
@@ -241,7 +247,7 @@ namespace IntelligentPlanning
                     // the plan itself.
                     PlanParameter p = CurrentPlan.CurParameterCopy.DeepClone();
                     int pCount = 0;
-                    while (_gonoISearch)
+                    while (_gonoISearch && searchRun == _searchRun)
                     {
                         // Each pass draws a new set of coefficients into the same object; only a
                         // copy of a matching one is kept.
